@@ -41,17 +41,6 @@ namespace CountryRegionCityControls
           DetectCountryChange.FireCountryChanged((Country)this.SelectedItem);
         }
 
-        /// <summary>
-        /// Together with the handler hooked in the constructor, each selection change raises
-        /// SelectionChanged and the static country event twice.
-        /// </summary>
-        protected override void OnSelectedValueChanged(EventArgs e)
-        {
-          if (SelectionChanged != null) SelectionChanged(new CountryComboBoxEventArgs((Country)this.SelectedItem));
-          DetectCountryChange.FireCountryChanged((Country)this.SelectedItem);
-          base.OnSelectedValueChanged(e);
-        }
-
         # region Get Current Country Property
 
         /// <summary>

@@ -107,20 +107,12 @@ namespace CountryRegionControls
             DetectCountryChange.FireCountryChanged((Country)this.SelectedItem);
         }
 
-        protected override void OnSelectedValueChanged(EventArgs e)
-        {
-            if (SelectionChanged != null)
-                SelectionChanged(new CountryComboBoxEventArgs((Country)this.SelectedItem));
-            DetectCountryChange.FireCountryChanged((Country)this.SelectedItem);
-            base.OnSelectedValueChanged(e);
-        }
-
         /// <summary>
         /// Returns the Country currently selected
         /// </summary>
         public Country Country
         {
-            get { return (Country)this.SelectedValue; }
+            get { return (Country)this.SelectedItem; }
         }
 
         /// <summary>
