@@ -49,17 +49,9 @@ public class ControlsTests
     {
         var fromBox = new List<One.Country>();
         var fromHub = new List<One.Country>();
-        One.CountryChangedDelegate hub = e => fromHub.Add(e.Country);
         country.SelectionChanged += e => fromBox.Add(e.Country);
-        One.DetectCountryChange.CountryChanged += hub;
-        try
-        {
-            Pick(country, "Canada");
-        }
-        finally
-        {
-            One.DetectCountryChange.CountryChanged -= hub;
-        }
+        One.DetectCountryChange.CountryChanged += e => fromHub.Add(e.Country);
+        Pick(country, "Canada");
         Assert.Equal(124, Assert.Single(fromBox).Code);
         Assert.Same(fromBox[0], Assert.Single(fromHub));
         Assert.Same(fromBox[0], country.Country);
@@ -81,17 +73,9 @@ public class ControlsTests
     public void PickingARegionListsItsCities()
     {
         var picked = new List<One.Region>();
-        One.RegionChangedDelegate hub = e => picked.Add(e.Region);
-        One.DetectRegionChange.RegionChanged += hub;
-        try
-        {
-            Pick(country, "Canada");
-            Pick(region, "Alberta");
-        }
-        finally
-        {
-            One.DetectRegionChange.RegionChanged -= hub;
-        }
+        One.DetectRegionChange.RegionChanged += e => picked.Add(e.Region);
+        Pick(country, "Canada");
+        Pick(region, "Alberta");
         Assert.Equal("Alberta", Assert.Single(picked).Name);
         Assert.Equal(new[] { "Calgary", "Edmonton", "Lloydminster" }, Names(city));
         // Lloydminster is filed under both Saskatchewan and Alberta.
@@ -110,17 +94,9 @@ public class ControlsTests
         Assert.Equal(10, country.Items.Count);
         var fromBox = new List<Two.Country>();
         var fromHub = new List<Two.Country>();
-        Two.CountryChangedDelegate hub = e => fromHub.Add(e.Country);
         country.SelectionChanged += e => fromBox.Add(e.Country);
-        Two.DetectCountryChange.CountryChanged += hub;
-        try
-        {
-            Pick(country, "Canada");
-        }
-        finally
-        {
-            Two.DetectCountryChange.CountryChanged -= hub;
-        }
+        Two.DetectCountryChange.CountryChanged += e => fromHub.Add(e.Country);
+        Pick(country, "Canada");
         Assert.Equal(124, Assert.Single(fromBox).Code);
         Assert.Same(fromBox[0], Assert.Single(fromHub));
         Assert.Same(fromBox[0], country.Country);
