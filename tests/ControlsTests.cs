@@ -81,8 +81,12 @@ public class ControlsTests
         // Lloydminster is filed under both Saskatchewan and Alberta.
         Pick(region, "Saskatchewan");
         Assert.Equal(new[] { "Regina", "Saskatoon", "Lloydminster" }, Names(city));
+        Pick(city, "Lloydminster");
+        Assert.Equal("Lloydminster", city.Text);
         Pick(country, "Australia");
         Assert.Empty(city.Items);
+        Assert.Equal("", city.Text);
+        Assert.Equal("", region.Text);
     }
 
     [Fact]
