@@ -67,6 +67,18 @@ public class ControlsTests
         One.Region alberta = region.Items.Cast<One.Region>().Single(r => r.Name == "Alberta");
         Assert.Equal(12409, alberta.RegionCode);
         Assert.DoesNotContain("Bavaria", Names(region));
+        // Once linked, the list ignores another country box; a cleared country empties it, and
+        // a disposed box no longer follows the picks.
+        var other = new One.CountryComboBoxControl();
+        new Form().Controls.Add(other);
+        region.CountryComboBox = country;
+        Pick(other, "Germany");
+        Assert.Equal(13, region.Items.Count);
+        country.SelectedIndex = -1;
+        Assert.Empty(region.Items);
+        region.Dispose();
+        Pick(country, "Canada");
+        Assert.Empty(region.Items);
     }
 
     [Fact]
@@ -87,6 +99,13 @@ public class ControlsTests
         Assert.Empty(city.Items);
         Assert.Equal("", city.Text);
         Assert.Equal("", region.Text);
+        // A cleared region empties the list, and a disposed box no longer follows the picks.
+        Pick(region, "Queensland");
+        region.SelectedIndex = -1;
+        Assert.Empty(city.Items);
+        city.Dispose();
+        Pick(region, "Queensland");
+        Assert.Empty(city.Items);
     }
 
     [Fact]
@@ -107,6 +126,19 @@ public class ControlsTests
         Assert.Equal(13, region.Items.Count);
         Assert.Contains("Alberta", Names(region));
         Pick(country, "Monaco");
+        Assert.Empty(region.Items);
+        // Once linked, the list ignores another country box; a cleared country empties it, and
+        // a disposed box no longer follows the picks.
+        var other = new Two.CountryComboBoxControl();
+        new Form().Controls.Add(other);
+        region.CountryComboBox = country;
+        Pick(country, "Canada");
+        Pick(other, "Germany");
+        Assert.Equal(13, region.Items.Count);
+        country.SelectedIndex = -1;
+        Assert.Empty(region.Items);
+        region.Dispose();
+        Pick(country, "Canada");
         Assert.Empty(region.Items);
     }
 }

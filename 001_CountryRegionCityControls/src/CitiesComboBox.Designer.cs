@@ -19,6 +19,8 @@ namespace CountryRegionCityControls
             {
                 components.Dispose();
             }
+            DetectRegionChange.RegionChanged -= new RegionChangedDelegate(DetectRegionChange_RegionChanged);
+            DetectCountryChange.CountryChanged -= new CountryChangedDelegate(DetectCountryChange_CountryChanged);
             base.Dispose(disposing);
         }
 

@@ -25,7 +25,7 @@ namespace CountryRegionCityControls
       }
 
       private void DetectRegionChange_RegionChanged(RegionChangedEventArgs e) {
-        // A null region, raised when the region selection is cleared, throws in FillList.
+        // A null region, raised when the region selection is cleared, leaves the list empty.
         FillList(e.Region);
       }
 
@@ -50,7 +50,7 @@ namespace CountryRegionCityControls
             {
              // Compared as text, so a region code written with a leading zero in the file will not
              // match.
-             if(StrRegion == Region.RegionCode.ToString())
+             if(Region != null && StrRegion == Region.RegionCode.ToString())
              {
               this.Items.Add(strCityToken[1]);
              }

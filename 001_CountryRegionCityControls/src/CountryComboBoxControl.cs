@@ -36,8 +36,8 @@ namespace CountryRegionCityControls
             if (SelectionChanged != null) {
               SelectionChanged(new CountryComboBoxEventArgs((Country)this.SelectedItem));
             }
-          // This static event reaches every region and city list in the process, not just the ones
-          // on this form.
+          // This static event reaches every city list in the process, not just the ones on this
+          // form, and every region list that is not linked to another country box.
           DetectCountryChange.FireCountryChanged((Country)this.SelectedItem);
         }
 

@@ -21,8 +21,7 @@ namespace CountryRegionCityControls
 
     // We Pass the object back from the Country Combo
     public static void FireCountryChanged(Country Country) {
-      // Handlers are held statically, so subscribed controls stay reachable after their form
-      // closes.
+      // Handlers are held statically; the region and city boxes remove theirs when disposed.
       if (CountryChanged != null) CountryChanged(new CountryChangedEventArgs(Country));
     }
 

@@ -20,6 +20,7 @@ namespace CountryRegionCityControls
             {
                 components.Dispose();
             }
+            DetectCountryChange.CountryChanged -= new CountryChangedDelegate(DetectCountryChange_CountryChanged);
             base.Dispose(disposing);
         }
 

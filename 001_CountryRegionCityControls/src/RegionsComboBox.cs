@@ -25,15 +25,17 @@ namespace CountryRegionCityControls
         private CountryComboBoxControl ccbCountry;
 
         /// <summary>
-        /// A null country here, as when the selection is cleared, throws on e.Country.
+        /// Once linked through CountryComboBox, only that box's picks reload the list. A null
+        /// country, as when the selection is cleared, empties it, since no country has code -1.
         /// </summary>
         private void DetectCountryChange_CountryChanged(CountryChangedEventArgs e) {
-          this.LoadRegionList(e.Country.Code);
+          if (this.ccbCountry != null && e.Country != this.ccbCountry.Country) return;
+          this.LoadRegionList(e.Country == null ? -1 : e.Country.Code);
         }
 
         /// <summary>
-        /// Setting this does not subscribe to the country box; region loading is driven only by the
-        /// static country event.
+        /// Setting this does not subscribe to the country box; the static country event still drives
+        /// region loading, but only for picks in this box.
         /// </summary>
         public CountryComboBoxControl CountryComboBox
         {

@@ -103,7 +103,7 @@ namespace CountryRegionControls
             if (SelectionChanged != null)
                 SelectionChanged(new CountryComboBoxEventArgs((Country)this.SelectedItem));
             // DetectCountryChange is static, so every RegionsComboBox in the process reloads from
-            // this selection, whatever its CountryComboBox property is set to.
+            // this selection, unless its CountryComboBox property links it to another box.
             DetectCountryChange.FireCountryChanged((Country)this.SelectedItem);
         }
 
@@ -182,14 +182,16 @@ namespace CountryRegionControls
         public RegionsComboBox()
         {
             InitializeComponent();
-            // The static event keeps a reference to this control for as long as the handler stays
-            // subscribed.
+            // The static event keeps a reference to this control until Dispose removes the handler.
             DetectCountryChange.CountryChanged += new CountryChangedDelegate(DetectCountryChange_CountryChanged);
         }
 
         private void DetectCountryChange_CountryChanged(CountryChangedEventArgs e)
         {
-            LoadRegionList(e.Country.Code);
+            // A linked box follows only its own country box; a cleared country (null) matches no
+            // code, so it empties the list.
+            if (ccbCountry != null && e.Country != ccbCountry.Country) return;
+            LoadRegionList(e.Country == null ? -1 : e.Country.Code);
         }
 
         /// <summary>
@@ -199,8 +201,8 @@ namespace CountryRegionControls
         public CountryComboBoxControl CountryComboBox 
         {
             get { return ccbCountry; }
-            // Only stores the reference. Region loading is driven by DetectCountryChange, not by
-            // this link.
+            // Only stores the reference. Region loading is driven by DetectCountryChange, which
+            // skips the picks of other country boxes once this is set.
             set { ccbCountry = value; }
         }
 
@@ -256,6 +258,7 @@ namespace CountryRegionControls
             {
                 components.Dispose();
             }
+            DetectCountryChange.CountryChanged -= new CountryChangedDelegate(DetectCountryChange_CountryChanged);
             base.Dispose(disposing);
         }
 
