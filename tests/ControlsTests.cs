@@ -20,6 +20,22 @@ public class ControlsTests
         return box.Items.Cast<object>().Select(item => item.ToString()).ToArray();
     }
 
+    // Once linked, a region box ignores another country box; a cleared country empties it, and a
+    // disposed box no longer follows the picks.
+    static void CheckLinkClearAndDispose(ComboBox country, ComboBox other, ComboBox region, System.Action link)
+    {
+        new Form().Controls.Add(other);
+        link();
+        Pick(country, "Canada");
+        Pick(other, "Germany");
+        Assert.Equal(13, region.Items.Count);
+        country.SelectedIndex = -1;
+        Assert.Empty(region.Items);
+        region.Dispose();
+        Pick(country, "Canada");
+        Assert.Empty(region.Items);
+    }
+
     // The 001 boxes as the example puts them on a form.
     readonly One.CountryComboBoxControl country = new One.CountryComboBoxControl();
     readonly One.RegionsComboBox region = new One.RegionsComboBox();
@@ -67,18 +83,7 @@ public class ControlsTests
         One.Region alberta = region.Items.Cast<One.Region>().Single(r => r.Name == "Alberta");
         Assert.Equal(12409, alberta.RegionCode);
         Assert.DoesNotContain("Bavaria", Names(region));
-        // Once linked, the list ignores another country box; a cleared country empties it, and
-        // a disposed box no longer follows the picks.
-        var other = new One.CountryComboBoxControl();
-        new Form().Controls.Add(other);
-        region.CountryComboBox = country;
-        Pick(other, "Germany");
-        Assert.Equal(13, region.Items.Count);
-        country.SelectedIndex = -1;
-        Assert.Empty(region.Items);
-        region.Dispose();
-        Pick(country, "Canada");
-        Assert.Empty(region.Items);
+        CheckLinkClearAndDispose(country, new One.CountryComboBoxControl(), region, () => region.CountryComboBox = country);
     }
 
     [Fact]
@@ -127,18 +132,6 @@ public class ControlsTests
         Assert.Contains("Alberta", Names(region));
         Pick(country, "Monaco");
         Assert.Empty(region.Items);
-        // Once linked, the list ignores another country box; a cleared country empties it, and
-        // a disposed box no longer follows the picks.
-        var other = new Two.CountryComboBoxControl();
-        new Form().Controls.Add(other);
-        region.CountryComboBox = country;
-        Pick(country, "Canada");
-        Pick(other, "Germany");
-        Assert.Equal(13, region.Items.Count);
-        country.SelectedIndex = -1;
-        Assert.Empty(region.Items);
-        region.Dispose();
-        Pick(country, "Canada");
-        Assert.Empty(region.Items);
+        CheckLinkClearAndDispose(country, new Two.CountryComboBoxControl(), region, () => region.CountryComboBox = country);
     }
 }
