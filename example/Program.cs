@@ -18,8 +18,8 @@ namespace Example
             Add(form, "Country", new CountryRegionCityControls.CountryComboBoxControl());
             Add(form, "Region", new CountryRegionCityControls.RegionsComboBox());
             Add(form, "City", new CountryRegionCityControls.CitiesComboBox());
-            Add(form, "Country (002)", new CountryRegionControls.CountryComboBoxControl());
-            Add(form, "Region (002)", new CountryRegionControls.RegionsComboBox());
+            Add(form, "Country (part 2)", new CountryRegionControls.CountryComboBoxControl());
+            Add(form, "Region (part 2)", new CountryRegionControls.RegionsComboBox());
             Application.Run(form);
         }
 

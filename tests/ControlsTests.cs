@@ -36,7 +36,7 @@ public class ControlsTests
         Assert.Empty(region.Items);
     }
 
-    // The 001 boxes as the example puts them on a form.
+    // The CountryRegionCityControls boxes as the example puts them on a form.
     readonly One.CountryComboBoxControl country = new One.CountryComboBoxControl();
     readonly One.RegionsComboBox region = new One.RegionsComboBox();
     readonly One.CitiesComboBox city = new One.CitiesComboBox();
